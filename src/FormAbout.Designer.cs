@@ -87,6 +87,7 @@ namespace        HAL9000
 
                 private void     FormAbout_Load(object sender, EventArgs e)
                 {
+                        resizeControls();
                 }
 
                 private void    resizeControls()
