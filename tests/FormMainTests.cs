@@ -37,7 +37,7 @@ namespace HAL9000.Tests
             form.Dispose();
         }
 
-        static FieldInfo Field(Type type, string name)
+        internal static FieldInfo Field(Type type, string name)
         {
             return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }

@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -24,8 +23,7 @@ namespace HAL9000.Tests
             using (FormAbout about = new FormAbout())
             {
                 about.Show();
-                PictureBox logo = (PictureBox)typeof(FormAbout)
-                    .GetField("pictureBoxLogo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(about);
+                PictureBox logo = (PictureBox)FormMainTests.Field(typeof(FormAbout), "pictureBoxLogo").GetValue(about);
                 Assert.Equal(new Size(120, 42), logo.Image.Size);
             }
         }
