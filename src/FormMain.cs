@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using System.Resources;
 using System.Drawing.Imaging;
@@ -100,7 +101,10 @@ namespace HAL9000
 
         private int playHalSound( string resourceName )
         {
-            return SoundHelper.PlaySound( ResourceHelper.GetStream( resourceName ) );
+            using ( Stream stream = ResourceHelper.GetStream( resourceName ) )
+            {
+                return SoundHelper.PlaySound( stream );
+            }
         }
 
         private int playHalSound( int index )
@@ -124,6 +128,7 @@ namespace HAL9000
         {
             FormAbout formAbout = new FormAbout();
             formAbout.ShowDialog();
+            formAbout.Dispose();
         }
 
         private void menuItemExit_Click(object sender, EventArgs e)

@@ -8,6 +8,8 @@ namespace HAL9000
 	{
 		private SoundHelper() {}
 
+		private static GCHandle playing;
+
 		[DllImport( "CoreDll.DLL", EntryPoint = "PlaySound", SetLastError = true )]    
 		private static extern int WCE_PlaySound( String szSound, IntPtr hMod,
 			int flags );
@@ -26,9 +28,18 @@ namespace HAL9000
 			// WAV image.
 			byte[] b = new byte[stream.Length];
 			stream.Read( b, 0, (int)stream.Length );
+			// The device reads the buffer while the sound plays, after the call returns, so it stays
+			// pinned until the next sound has stopped it.
+			GCHandle previous = playing;
+			playing = GCHandle.Alloc( b, GCHandleType.Pinned );
 			// SND_ASYNC | SND_MEMORY is 0x0005, which returns at once and treats the buffer as the
 			// sound data.
-			return WCE_PlaySoundBytes( b, IntPtr.Zero, (int)( Flags.SND_ASYNC | Flags.SND_MEMORY ) );
+			int result = WCE_PlaySoundBytes( b, IntPtr.Zero, (int)( Flags.SND_ASYNC | Flags.SND_MEMORY ) );
+			if ( previous.IsAllocated )
+			{
+				previous.Free();
+			}
+			return result;
 		}
 
 		private enum Flags

@@ -7,7 +7,8 @@ using Xunit;
 
 namespace HAL9000.Tests
 {
-    // Runs with the device's stand-in on LD_LIBRARY_PATH, which writes each sound to played.wav.
+    // Runs with the device's stand-in on LD_LIBRARY_PATH, which writes each sound to played.wav
+    // when it has played to its end.
     public class FormMainTests : IDisposable
     {
         // Answers Random.Next(min, max) with what the test picks, and keeps the bounds it was asked.
@@ -24,12 +25,14 @@ namespace HAL9000.Tests
         }
 
         readonly FormMain form = new FormMain();
+        readonly byte[] greeting;
 
         public FormMainTests()
         {
             File.Delete("played.wav");
             form.Show();
             Application.DoEvents();
+            greeting = Played();
         }
 
         public void Dispose()
@@ -42,12 +45,33 @@ namespace HAL9000.Tests
             return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
-        static void AssertPlayed(string resourceName)
+        // Waits for the sound to end while a garbage collection runs, which must leave the buffer
+        // the device reads alone; null when nothing plays.
+        static byte[] Played()
+        {
+            GC.Collect();
+            for (int i = 0; i < 100; i++)
+                GC.KeepAlive(new byte[8000]);
+            GC.Collect();
+            for (int waited = 0; waited < 3000 && !File.Exists("played.wav"); waited += 50)
+                System.Threading.Thread.Sleep(50);
+            if (!File.Exists("played.wav"))
+                return null;
+            byte[] played = File.ReadAllBytes("played.wav");
+            File.Delete("played.wav");
+            return played;
+        }
+
+        static byte[] Resource(string resourceName)
         {
             MemoryStream expected = new MemoryStream();
             ResourceHelper.GetStream(resourceName).CopyTo(expected);
-            Assert.Equal(expected.ToArray(), File.ReadAllBytes("played.wav"));
-            File.Delete("played.wav");
+            return expected.ToArray();
+        }
+
+        static void AssertPlayed(string resourceName)
+        {
+            Assert.Equal(Resource(resourceName), Played());
         }
 
         PickedRandom Pick(Func<int, int, int> pick)
@@ -60,7 +84,7 @@ namespace HAL9000.Tests
         [Fact]
         public void StartShowsCentredImageOnBlackAndGreetsForTheHour()
         {
-            AssertPlayed(DateTime.Now.Hour >= 17 ? "HAL9000.hal_goodevening.wav" : "HAL9000.hal_operational.wav");
+            Assert.Equal(Resource(DateTime.Now.Hour >= 17 ? "HAL9000.hal_goodevening.wav" : "HAL9000.hal_operational.wav"), greeting);
 
             int dx = (Screen.PrimaryScreen.Bounds.Width - 200) / 2;
             int dy = (Screen.PrimaryScreen.Bounds.Height - 200) / 2;
@@ -82,7 +106,7 @@ namespace HAL9000.Tests
 
             Pick((min, max) => 5);
             onClick.Invoke(form, new object[] { EventArgs.Empty });
-            Assert.False(File.Exists("played.wav"));
+            Assert.Null(Played());
         }
 
         [Fact]
