@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 
-namespace        HAL9000
+namespace HAL9000
 {
         public class FormAbout : Form
         {
@@ -24,7 +24,7 @@ namespace        HAL9000
                         base.Dispose(disposing);
                 }
 
-                private void        InitializeComponent()
+                private void InitializeComponent()
                 {
                         ResourceManager manager = new ResourceManager(typeof(FormAbout));
 
@@ -85,12 +85,12 @@ namespace        HAL9000
                         this.Close();
                 }
 
-                private void     FormAbout_Load(object sender, EventArgs e)
+                private void FormAbout_Load(object sender, EventArgs e)
                 {
                         resizeControls();
                 }
 
-                private void    resizeControls()
+                private void resizeControls()
                 {
                         // horizontal centering
                         this.pictureBoxLogo.Left = ( this.ClientSize.Width - this.pictureBoxLogo.Width ) / 2;
